@@ -177,7 +177,7 @@ namespace SWVersion
             }
         }
 
-        public string ToString()
+        public override string ToString()
         {
             return string.Format("{0}.{1}.{2}", MajorVer, MediumVer, MinorVer);
         }

@@ -37,6 +37,7 @@ namespace SWVersion
             Assert.Equal("1.12.3", swv.Version);
             Assert.Equal("1.12.3b", swv.Version_Complete);
             Assert.Equal("1.12.3", swv.ToString());
+            Assert.Equal("1.12.3", string.Format("{0}", swv));
         }
 
         [Theory]
