@@ -47,13 +47,13 @@ namespace SWVersion
             LoadVersion("", "",
                 "");
 
-            string[] vvv = version.Split('.');
+            string[] version_parts = version.Split('.');
 
-            if (vvv.Length == 3)
+            if (version_parts.Length == 3)
             {
-                string majorVer_txt = vvv[0];
-                string mediumVer_txt = vvv[1];
-                string minorVer_txt = vvv[2];
+                string majorVer_txt = version_parts[0];
+                string mediumVer_txt = version_parts[1];
+                string minorVer_txt = version_parts[2];
 
                 if (minorVer_txt.Length > 1)
                 {
