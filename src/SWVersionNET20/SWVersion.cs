@@ -200,7 +200,7 @@ namespace SWVersion
                         {
                             continue;
                         }
-                        ver = ver + str.ToString();
+                        ver = ver + str;
                     }
                 }
             }
