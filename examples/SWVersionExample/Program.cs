@@ -15,8 +15,8 @@ namespace SWVersion
             SWVersion installed = new SWVersion(args[0]);
             SWVersion available = SWVersion.GetSWVersion(args[1]);
 
-            Console.WriteLine("installed: {0} (valid: {1})", installed.ToString(), installed.IS_Valid);
-            Console.WriteLine("file: {0} (valid: {1})", available.ToString(), available.IS_Valid);
+            Console.WriteLine("installed: {0} (valid: {1})", installed, installed.IS_Valid);
+            Console.WriteLine("file: {0} (valid: {1})", available, available.IS_Valid);
             Console.WriteLine("ConfrontaVersioni: {0}", SWVersion.ConfrontaVersioni(installed, available));
 
             if (args.Length > 2)
